@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class KnifeController : MonoBehaviour
+{
+    [SerializeField] private List<ShowKnife> _knives;
+    [SerializeField] private Animator _animator;
+    [SerializeField] private GameObject _arrowUp;
+
+    public void KnifeShown()
+    {
+        bool allKnivesShown = false;
+
+        foreach(ShowKnife knife in _knives)
+        {
+            if(!knife.knifeShown)
+            {
+                allKnivesShown = true;
+                break;
+            }
+        }
+
+        if(!allKnivesShown)
+        {
+            _arrowUp.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GameboyBeads : MonoBehaviour
+{
+	void Start()
+    {
+
+	}
+
+
+    void Update()
+    {
+
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class AbstractController : MonoBehaviour
+{
+    [SerializeField] private List<AbstractPiece> _pieces;
+    [SerializeField] UnityEngine.Animator _animator;
+
+    public void BigPieceAltered()
+    {
+        bool pieceIsBig = false;
+        foreach (var piece in _pieces)
+        {
+            if (!piece._isBigCube)
+            {
+
+                pieceIsBig = true;
+            }
+
+        }
+
+        if (!pieceIsBig)
+        {
+            _animator.SetTrigger("MoveJar");
+            foreach (var piece in _pieces)
+            {
+                piece._convertToTinyCube = true;
+            }
+        }
+    }
+}
