@@ -149,7 +149,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour _owner;
         internal IEnumerator _routine;
-        internal object _waitingOn;
         internal int _resumeFrame;
         internal double _resumeTime;
         internal bool _stopped;
