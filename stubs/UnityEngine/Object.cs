@@ -72,7 +72,7 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() { return _components.OfType<T>().FirstOrDefault(); }
+        public T GetComponent<T>() { return transform is T t ? t : _components.OfType<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() { return _components.OfType<T>().ToArray(); }
 
         public void SetActive(bool value)
