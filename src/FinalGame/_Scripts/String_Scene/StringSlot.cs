@@ -79,6 +79,7 @@ public class StringSlot : MonoBehaviour, IPointerClickHandler
         {
             _expectedObj.gameObject.GetComponent<StringObject>().DeactivateObjects();
             _inventoryManager.AddToInventory(_expectedObj);
+            _expectedObj.isInExpectedConsumer = false;
             _objectAdded = false;
             correctObjPlaced = false;
 
