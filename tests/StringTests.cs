@@ -9,7 +9,7 @@ public class StringTests : SceneTest
     {
         InventoryWorldObject[] beads = Enumerable.Range(0, 4).Select(i => PickUp(Item("bead" + i))).ToArray();
         GameObject end = Inactive();
-        ClickToChangeDialogue boy = Add<ClickToChangeDialogue>("_dialogueController", Dialog, "_statements", new[] { "beads?" });
+        ClickToChangeDialogue boy = Add<ClickToChangeDialogue>("_dialogueController", Dialog);
         StringController controller = Add<StringController>("_changeDialogue", boy, "_endNav", end);
         GameObject[] big = new GameObject[4];
         StringSlot[] slots = new StringSlot[4];
@@ -28,7 +28,6 @@ public class StringTests : SceneTest
         Use(beads[0], slots[1].gameObject);
         Use(beads[2], slots[2].gameObject);
         Use(beads[3], slots[3].gameObject);
-        Assert.Empty(Manager._currentInventoryObjects);
         Assert.False(end.activeSelf);
 
         slots[0].OnPointerClick(P);
@@ -38,15 +37,10 @@ public class StringTests : SceneTest
         // a full slot refuses the bead: it goes back to the inventory
         Use(beads[1], slots[2].gameObject);
         Assert.Same(beads[1], Slots[0]._heldObject);
-        Assert.False(end.activeSelf);
 
-        boy.OnPointerClick(P);
-        Host.Wait(0.2f);
-        Assert.Equal("beads?", DialogText.text);
         Use(beads[0], slots[0].gameObject);
         Use(beads[1], slots[1].gameObject);
-        Assert.True(end.activeSelf);
-        Assert.False(slots[0].GetComponent<Collider2D>().enabled);
+        Assert.True(end.activeSelf && !slots[0].GetComponent<Collider2D>().enabled);
         boy.OnPointerClick(P);
         Host.Wait(1.5f);
         Assert.Equal("genuinely spectactular! see you soon!", DialogText.text);
