@@ -42,6 +42,12 @@ namespace UnityEngine
         public void Rotate(Vector3 angles) { eulerAngles = eulerAngles + angles; }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void Translate(Vector3 translation, Space relativeTo) { position = position + translation; }
+
+        // Whether a point lies in a box of size, scaled, around this transform: colliders and UI rects alike.
+        internal bool BoxContains(Vector2 size, Vector2 point)
+        {
+            return Mathf.Abs(point.x - position.x) <= size.x * Mathf.Abs(localScale.x) / 2 && Mathf.Abs(point.y - position.y) <= size.y * Mathf.Abs(localScale.y) / 2;
+        }
     }
 
     public class RectTransform : Transform
@@ -131,12 +137,7 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 size = new Vector2(1, 1);
 
-        internal bool Contains(Vector2 point)
-        {
-            Vector3 p = transform.position;
-            Vector3 s = transform.localScale;
-            return Mathf.Abs(point.x - p.x) <= size.x * Mathf.Abs(s.x) / 2 && Mathf.Abs(point.y - p.y) <= size.y * Mathf.Abs(s.y) / 2;
-        }
+        internal bool Contains(Vector2 point) { return transform.BoxContains(size, point); }
     }
 
     public class BoxCollider2D : Collider2D {}

@@ -63,9 +63,7 @@ namespace UnityEngine
     {
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint)
         {
-            Vector3 p = rect.position;
-            Vector3 s = rect.localScale;
-            return Mathf.Abs(screenPoint.x - p.x) <= rect.sizeDelta.x * Mathf.Abs(s.x) / 2 && Mathf.Abs(screenPoint.y - p.y) <= rect.sizeDelta.y * Mathf.Abs(s.y) / 2;
+            return rect.BoxContains(rect.sizeDelta, screenPoint);
         }
     }
 
