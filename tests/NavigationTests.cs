@@ -47,6 +47,10 @@ public class NavigationTests : SceneTest
         right.OnPointerClick(P);
         Assert.Equal(new[] { "Right", "Right" }, camera.triggers);
         Assert.Equal(new[] { "Open", "Open" }, door.triggers);
+        camera.clipLength = 2f;
+        Host.Wait(2.1f);
+        right.OnPointerClick(P);
+        Assert.Equal(3, camera.triggers.Count);
 
         var arrow = Add<Arrows>();
         arrow.Activate(false);

@@ -112,7 +112,6 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        public float length;
         public float normalizedTime;
     }
 
@@ -127,7 +126,7 @@ namespace UnityEngine
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { length = clipLength, normalizedTime = clipLength > 0 ? _elapsed / clipLength : 0f };
+            return new AnimatorStateInfo { normalizedTime = clipLength > 0 ? _elapsed / clipLength : float.PositiveInfinity };
         }
     }
 

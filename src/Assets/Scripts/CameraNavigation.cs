@@ -29,7 +29,6 @@ public class CameraNavigation : MonoBehaviour
 
     bool AnimatorIsPlaying()
     {
-        return _animator.GetCurrentAnimatorStateInfo(0).length >
-               _animator.GetCurrentAnimatorStateInfo(0).normalizedTime;
+        return _animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f;
     }
 }

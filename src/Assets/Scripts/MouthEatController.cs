@@ -119,8 +119,7 @@ public class MouthEatController : MonoBehaviour
     }
 
     bool AnimatorIsPlaying(){
-        return _animator.GetCurrentAnimatorStateInfo(0).length >
-               _animator.GetCurrentAnimatorStateInfo(0).normalizedTime;
+        return _animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f;
     }
 
     private void OnObjectDrop() 
