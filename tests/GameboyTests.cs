@@ -53,6 +53,9 @@ public class GameboyTests : SceneTest
             Assert.True(slots[s + 1].activeSelf && parents[s].activeSelf);
             Assert.All(beads[s + 1], b => Assert.True(b.gameObject.activeSelf));
             Assert.Equal("up", looks[1].sprite.name);
+            // the raised button pushes no more, and the next screen empties with no button held
+            Host.Step();
+            Assert.Equal(new Vector3(0, 0), (Vector3)beads[s + 1][0].velocity);
         }
     }
 }

@@ -94,7 +94,9 @@ public class GameboyController : MonoBehaviour
 				_slots2.SetActive(false);
 				_slots3.SetActive(true);
 				_bead3Parent.SetActive(true);
-				_currentButtonPressed.RaiseButton();
+				if(!!_currentButtonPressed)
+					_currentButtonPressed.RaiseButton();
+				_currentButtonPressed = null;
 				_addForce = false;
 				StartCoroutine(TurnBeadsOn(_beads3));
 			}	
@@ -105,7 +107,9 @@ public class GameboyController : MonoBehaviour
 				_slots1.SetActive(false);
 				_slots2.SetActive(true);
 				_bead2Parent.SetActive(true);
-				_currentButtonPressed.RaiseButton();
+				if(!!_currentButtonPressed)
+					_currentButtonPressed.RaiseButton();
+				_currentButtonPressed = null;
 				_addForce = false;
 				StartCoroutine(TurnBeadsOn(_beads2));
 			}	
@@ -116,7 +120,9 @@ public class GameboyController : MonoBehaviour
 				_slots0.SetActive(false);
 				_slots1.SetActive(true);
 				_bead1Parent.SetActive(true);
-				_currentButtonPressed.RaiseButton();
+				if(!!_currentButtonPressed)
+					_currentButtonPressed.RaiseButton();
+				_currentButtonPressed = null;
 				_addForce = false;
 				StartCoroutine(TurnBeadsOn(_beads1));
 			}	
@@ -131,6 +137,6 @@ public class GameboyController : MonoBehaviour
 			rb.gameObject.SetActive(true);
 			yield return new WaitForSeconds(0.05f);
 		}
-		_addForce = true;
+		_addForce = !!_currentButtonPressed;
 	}
 }
