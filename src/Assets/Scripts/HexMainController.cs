@@ -22,17 +22,17 @@ public class HexMainController : MonoBehaviour
             return;
         }
         
-        int allCorrect = 0;
+        int pieceMisplaced = 0;
     
         foreach(HexPuzzlePiece hexPiece in _pieces)
         {
             if (!hexPiece.CheckIfInCorrectSpot())
             {
-                allCorrect = 1;
+                pieceMisplaced = 1;
             }
         }   
         
-        if (allCorrect == 0)
+        if (pieceMisplaced == 0)
         {
             _solved = true;
             if (_stairAnim != null)

@@ -22,16 +22,16 @@ public class IntroController : MonoBehaviour
     //  Legs
     public void BugPartConnected()
     {
-        bool allParts = false;
+        bool legMissing = false;
         foreach (var item in _bugLegs)
         {
             if (!item.isSolved)
             {
-                allParts = true;
+                legMissing = true;
                 break;
             }
         }
-        if (!allParts)
+        if (!legMissing)
         {
             foreach (var item in _listOfBugParts)
             {
@@ -58,16 +58,16 @@ public class IntroController : MonoBehaviour
 
     public void AllBitesEaten()
     {
-        bool allBites = false;
+        bool biteLeft = false;
         foreach (var item in _mealClicks)
         {
             if (!item.allDeleted)
             {
-                allBites = true;
+                biteLeft = true;
                 break;
             }
         }
-        if (!allBites)
+        if (!biteLeft)
         {
             foreach (var item in _listOfMealThings)
             {

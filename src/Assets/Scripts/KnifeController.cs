@@ -9,18 +9,18 @@ public class KnifeController : MonoBehaviour
 
     public void KnifeShown()
     {
-        bool allKnivesShown = false;
+        bool knifeHidden = false;
 
         foreach(ShowKnife knife in _knives)
         {
             if(!knife.knifeShown)
             {
-                allKnivesShown = true;
+                knifeHidden = true;
                 break;
             }
         }
 
-        if(!allKnivesShown)
+        if(!knifeHidden)
         {
             _arrowUp.SetActive(true);
         }

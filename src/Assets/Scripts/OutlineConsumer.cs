@@ -91,16 +91,16 @@ public class OutlineConsumer : MonoBehaviour, IPointerClickHandler
         _tinyFinalObj.SetActive(true);
 
 
-        int allComplete = 0;
-        foreach (OutlineConsumer console in _listOfConsumers)
+        int outlineLeft = 0;
+        foreach (OutlineConsumer consumer in _listOfConsumers)
         {
-            if (!console.IsComplete())
+            if (!consumer.IsComplete())
             {
-                allComplete = 1;
+                outlineLeft = 1;
             }
         }
         
-        if (allComplete == 0)
+        if (outlineLeft == 0)
         {
             _endNavArrow.SetActive(true);
             _dialogueboi.itemsInCorrectOrder = true;

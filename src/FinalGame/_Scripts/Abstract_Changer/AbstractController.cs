@@ -8,18 +8,18 @@ public class AbstractController : MonoBehaviour
 
     public void BigPieceAltered()
     {
-        bool pieceIsBig = false;
+        bool smallPieceLeft = false;
         foreach (var piece in _pieces)
         {
             if (!piece._isBigCube)
             {
 
-                pieceIsBig = true;
+                smallPieceLeft = true;
             }
 
         }
 
-        if (!pieceIsBig)
+        if (!smallPieceLeft)
         {
             _animator.SetTrigger("MoveJar");
             foreach (var piece in _pieces)

@@ -21,15 +21,15 @@ public class BoxPuzzleController : MonoBehaviour, IPointerUpHandler, IPointerDow
 
         if(_piecesInPlace == 7)
         {
-            bool allGood = false;
+            bool pieceMisplaced = false;
             for(int i = 0; i < _slots.Count; i++)
             {
                 if(_slots[i].GetHeldPiece() != _expectedOrderOfPieces[i])
                 {
-                    allGood = true;
+                    pieceMisplaced = true;
                 }
             }
-            if (!allGood)
+            if (!pieceMisplaced)
             {
                 _puzzleSolved = true;
                 _boxRenderer.sprite = _unlockedSprite;

@@ -18,15 +18,15 @@ public class StringController : MonoBehaviour
 
         if(currentCount == 4)
         {
-            bool correctOrder = false;
+            bool wrongOrder = false;
             foreach(var slot in _stringSlots)
             {
                 if (!slot.correctObjPlaced)
                 { 
-                    correctOrder = true;
+                    wrongOrder = true;
                 }
             }
-            if (!correctOrder)
+            if (!wrongOrder)
             {
                 _changeDialogue.itemsInCorrectOrder = true;
                 _endNav.SetActive(true);

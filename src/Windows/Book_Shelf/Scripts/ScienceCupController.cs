@@ -61,18 +61,18 @@ public class ScienceCupController : MonoBehaviour
 
         if (_colors.Count == 4)
         {
-            var _correct = false;
+            var wrongOrder = false;
 
             for (int i = 0; i < _colors.Count; i++)
             {
                 if (_colors[i] != _correctColors[i])
                 {
-                    _correct = true;
+                    wrongOrder = true;
                     break;
                 }
             }
 
-            if (!_correct)
+            if (!wrongOrder)
             {
                 // player has won!
                 _resetButton.SetActive(false);
