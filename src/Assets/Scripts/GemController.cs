@@ -13,7 +13,7 @@ public class GemController : MonoBehaviour, IDragHandler, IBeginDragHandler, IPo
    {
       if (_isDragging)
       {
-         Vector2 mousePosition = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+         Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
          transform.position = new Vector3(mousePosition.x - distance.x, mousePosition.y - distance.y, _zValue);
       }
    }
@@ -26,7 +26,7 @@ public class GemController : MonoBehaviour, IDragHandler, IBeginDragHandler, IPo
    public void OnPointerDown(PointerEventData eventData)
    {
       _isDragging = true;
-      distance = Camera.main.ScreenToWorldPoint((new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.WorldToScreenPoint(transform.position).z))) - transform.position;
+      distance = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.WorldToScreenPoint(transform.position).z)) - transform.position;
    }
    
    public void OnBeginDrag(PointerEventData _EventData) { } // don't know what these do, but they've dragging work

@@ -12,7 +12,7 @@ public class PullingLeaf : MonoBehaviour, IDragHandler, IBeginDragHandler, IPoin
    {
       if (_isDragging)
       {
-         Vector2 mousePosition = (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
+         Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
          transform.position = new Vector3(mousePosition.x, mousePosition.y, 10f);
       }
    }

@@ -4,7 +4,7 @@ using UnityEngine;
 public class AbstractController : MonoBehaviour
 {
     [SerializeField] private List<AbstractPiece> _pieces;
-    [SerializeField] UnityEngine.Animator _animator;
+    [SerializeField] Animator _animator;
 
     public void BigPieceAltered()
     {

@@ -30,7 +30,7 @@ public class gardenvegDrag : MonoBehaviour,IDragHandler,IBeginDragHandler,IPoint
         if (_isDragging)
         {
             Vector2 newPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            _rb.MovePosition((Vector2)new Vector3(newPosition.x, newPosition.y, transform.position.z));
+            _rb.MovePosition(new Vector3(newPosition.x, newPosition.y, transform.position.z));
         }
             
     }

@@ -15,7 +15,7 @@ public class BodyPiece : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         if (_isDragging)
         {
             Vector2 newPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            _rb.MovePosition((Vector2)new Vector3(newPosition.x, newPosition.y, transform.position.z));
+            _rb.MovePosition(new Vector3(newPosition.x, newPosition.y, transform.position.z));
         }
     }
     public void OnPointerUp(PointerEventData eventData)

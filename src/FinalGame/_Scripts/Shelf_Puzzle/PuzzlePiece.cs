@@ -20,7 +20,7 @@ public class PuzzlePiece : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         if (_isDragging)
         {
             Vector2 newPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            _rb.MovePosition((Vector2)new Vector3(newPosition.x, newPosition.y, 0));
+            _rb.MovePosition(new Vector3(newPosition.x, newPosition.y, 0));
         }
     }
     public void OnPointerUp(PointerEventData eventData)

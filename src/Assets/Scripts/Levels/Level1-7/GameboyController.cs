@@ -64,7 +64,7 @@ public class GameboyController : MonoBehaviour
 		}
 		else
 		{
-			if(!!_currentButtonPressed)
+			if(_currentButtonPressed)
 			{
 				if(_currentButtonPressed != _gameboys[index])
 					_currentButtonPressed.RaiseButton();
@@ -94,7 +94,7 @@ public class GameboyController : MonoBehaviour
 				_slots2.SetActive(false);
 				_slots3.SetActive(true);
 				_bead3Parent.SetActive(true);
-				if(!!_currentButtonPressed)
+				if(_currentButtonPressed)
 					_currentButtonPressed.RaiseButton();
 				_currentButtonPressed = null;
 				_addForce = false;
@@ -107,7 +107,7 @@ public class GameboyController : MonoBehaviour
 				_slots1.SetActive(false);
 				_slots2.SetActive(true);
 				_bead2Parent.SetActive(true);
-				if(!!_currentButtonPressed)
+				if(_currentButtonPressed)
 					_currentButtonPressed.RaiseButton();
 				_currentButtonPressed = null;
 				_addForce = false;
@@ -120,7 +120,7 @@ public class GameboyController : MonoBehaviour
 				_slots0.SetActive(false);
 				_slots1.SetActive(true);
 				_bead1Parent.SetActive(true);
-				if(!!_currentButtonPressed)
+				if(_currentButtonPressed)
 					_currentButtonPressed.RaiseButton();
 				_currentButtonPressed = null;
 				_addForce = false;
@@ -137,6 +137,6 @@ public class GameboyController : MonoBehaviour
 			rb.gameObject.SetActive(true);
 			yield return new WaitForSeconds(0.05f);
 		}
-		_addForce = !!_currentButtonPressed;
+		_addForce = _currentButtonPressed != null;
 	}
 }

@@ -56,7 +56,7 @@ public class JarKeyConsumer : MonoBehaviour, IPointerClickHandler
 
 	private void OnMouseExit()
 	{
-		if(!!_expectedObj)
+		if(_expectedObj)
 		{
 			_expectedObj.isInExpectedConsumer = false;
 			_expectedObjectHovering = false;
