@@ -15,13 +15,13 @@ public class CameraMovementComplete : MonoBehaviour
     void Update()
     {
         Vector2 mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        float scale = Screen.width * 0.20f;
-        float longboi = Screen.width - Screen.width * 0.2f;
-        if (mousePos.x < scale)
+        float leftEdge = Screen.width * 0.20f;
+        float rightEdge = Screen.width - leftEdge;
+        if (mousePos.x < leftEdge)
         {
             cameraDragging = true;
         }
-        else if (mousePos.x > longboi)
+        else if (mousePos.x > rightEdge)
         {
             cameraDragging = true;
         }
@@ -53,7 +53,6 @@ public class CameraMovementComplete : MonoBehaviour
             }
 
             float changeX = Input.GetAxis("Mouse X");
-            float changeY = Input.GetAxis("Mouse Y");
 
             Vector3 pos = Camera.main.ScreenToViewportPoint(Input.mousePosition - dragOrigin);
             Vector3 move = new Vector3(pos.x * (changeX / 3), 0, 0);

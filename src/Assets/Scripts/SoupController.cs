@@ -25,13 +25,12 @@ public class SoupController : MonoBehaviour
     {
         _currentColor = "";
         _colors = new List<string>();
-        List<string> _correctList = new List<string>();
-        _correctList.Add("cherry");
-        _correctList.Add("tinyTeeth");
-        _correctList.Add("mushroom");
-        _correctList.Add("tinyMoon");
-        _correctList.Add("tinyDiamond");
-        _correctColors = _correctList;
+        _correctColors = new List<string>();
+        _correctColors.Add("cherry");
+        _correctColors.Add("tinyTeeth");
+        _correctColors.Add("mushroom");
+        _correctColors.Add("tinyMoon");
+        _correctColors.Add("tinyDiamond");
     }
 
     private void OnTriggerEnter2D(Collider2D other)
