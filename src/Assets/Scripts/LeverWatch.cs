@@ -75,10 +75,10 @@ public class LeverWatch : MonoBehaviour
         public void DetectItemClicked() 
     {
         // get mouse position
-        Vector3 mouseScreenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 mouseWorldPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
         //cast ray
-        RaycastHit2D hit = Physics2D.Raycast(new Vector2(mouseScreenPosition.x, mouseScreenPosition.y), Vector2.zero);
+        RaycastHit2D hit = Physics2D.Raycast(new Vector2(mouseWorldPosition.x, mouseWorldPosition.y), Vector2.zero);
 
         if(hit.collider != null)
         {

@@ -101,10 +101,10 @@ public class ScissorDrag : MonoBehaviour
     public void detectItemClicked() 
     {
         // get mouse position
-        Vector3 mouseScreenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 mouseWorldPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
         //cast ray
-        RaycastHit2D hit = Physics2D.Raycast(new Vector2(mouseScreenPosition.x, mouseScreenPosition.y), Vector2.zero);
+        RaycastHit2D hit = Physics2D.Raycast(new Vector2(mouseWorldPosition.x, mouseWorldPosition.y), Vector2.zero);
 
         if(hit.collider != null) 
         {

@@ -33,10 +33,10 @@ public class StomachClick : MonoBehaviour
         if(Input.GetMouseButtonDown(0)) 
         {
             // get mouse position
-            Vector3 mouseScreenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 mouseWorldPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             //cast ray
-            RaycastHit2D hit = Physics2D.Raycast(new Vector2(mouseScreenPosition.x, mouseScreenPosition.y), Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(new Vector2(mouseWorldPosition.x, mouseWorldPosition.y), Vector2.zero);
 
             if(hit.collider != null)
             {
@@ -46,7 +46,7 @@ public class StomachClick : MonoBehaviour
                 {
                     for(int i = 0; i < rigidbodies.Count; i++) 
                     {
-                        Vector3 direction = rigidbodies[i].gameObject.transform.position - mouseScreenPosition;
+                        Vector3 direction = rigidbodies[i].gameObject.transform.position - mouseWorldPosition;
                         float factor = 100;
 
                         rigidbodies[i].AddForce(direction.normalized * factor, ForceMode2D.Impulse);

@@ -36,7 +36,7 @@ public class BookShelfDrag : MonoBehaviour, IPointerUpHandler, IPointerDownHandl
         distance = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.WorldToScreenPoint(transform.position).z)) - transform.position;
     }
 
-    public void StartInHole1(Vector3 pos, float waitTime = 1)
+    public void StartInHole(Vector3 pos, float waitTime = 1)
     {
         _isDragging = false;
     }

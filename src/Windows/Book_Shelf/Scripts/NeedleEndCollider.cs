@@ -50,7 +50,7 @@ public class NeedleEndCollider : MonoBehaviour
             StartCoroutine(WaitToActivate(_borderColliders[_currentIndex]));
 
             // needle move
-            _needle.StartInHole1(_desiredPositions[_currentIndex]);
+            _needle.StartInHole(_desiredPositions[_currentIndex]);
 
             // front part enable
             _needleCoversFront[_currentIndex].enabled = true;
@@ -62,14 +62,14 @@ public class NeedleEndCollider : MonoBehaviour
             {
                 _winNoise.Play();
 
-                foreach (var _objectToDelete in _objectsToDeleteWhenSewn)
+                foreach (var objectToDelete in _objectsToDeleteWhenSewn)
                 {
-                    _objectToDelete.SetActive(false);
+                    objectToDelete.SetActive(false);
                 }
 
-                foreach (var _objectToActivate in _objectsToActivateWhenSewn)
+                foreach (var objectToActivate in _objectsToActivateWhenSewn)
                 {
-                    _objectToActivate.SetActive(true);
+                    objectToActivate.SetActive(true);
                 }
             }
             else
@@ -82,7 +82,7 @@ public class NeedleEndCollider : MonoBehaviour
                 _borderColliders[_currentIndex].SetActive(false);
 
                 // needle move
-                _needle.StartInHole1(_desiredPositions[_currentIndex + 1], 1.5f);
+                _needle.StartInHole(_desiredPositions[_currentIndex + 1], 1.5f);
 
                 // activate next
                 StartCoroutine(WaitToActivate(_detectionCollidersFront[_currentIndex + 1]));

@@ -52,7 +52,7 @@ public class NeedleMove : MonoBehaviour, IPointerUpHandler, IPointerDownHandler
     }
 
     // this method gets called by whatever hole this needle is dropped into
-    public void StartInHole1(Vector3 pos, float waitTime = 1)
+    public void StartInHole(Vector3 pos, float waitTime = 1)
     {
         _desiredPos = pos;
         _isLerping = true;
@@ -60,9 +60,9 @@ public class NeedleMove : MonoBehaviour, IPointerUpHandler, IPointerDownHandler
         _waitTime = waitTime;
     }
 
-    private IEnumerator LerpToPosition(Vector3 _desiredPos)
+    private IEnumerator LerpToPosition(Vector3 desiredPos)
     {
-        _needleTransform.localPosition = Vector3.Lerp(_needleTransform.localPosition, _desiredPos, 2f * Time.deltaTime);
+        _needleTransform.localPosition = Vector3.Lerp(_needleTransform.localPosition, desiredPos, 2f * Time.deltaTime);
         yield return new WaitForSeconds(_waitTime);
         _isLerping = false;
         StopAllCoroutines();

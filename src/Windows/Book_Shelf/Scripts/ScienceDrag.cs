@@ -29,8 +29,8 @@ public class ScienceDrag : MonoBehaviour, IPointerUpHandler, IPointerDownHandler
             var worldPoint = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
             _rb.MovePosition(new Vector3(worldPoint.x - distance.x, worldPoint.y - distance.y, transform.position.z));
 
-            float _rotationAmount = Mathf.Clamp((_rb.position.x + 81) / 7 * 190, 0, 180);
-            _rb.MoveRotation(-_rotationAmount);
+            float rotationAmount = Mathf.Clamp((_rb.position.x + 81) / 7 * 190, 0, 180);
+            _rb.MoveRotation(-rotationAmount);
             return;
         }
 
