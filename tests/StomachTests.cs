@@ -55,7 +55,10 @@ public class StomachTests : SceneTest
         }
         Host.Wait(1f);
         Assert.False(button.activeSelf);
-        bucket.SendMessage("OnTriggerEnter2D", balls[0].GetComponent<Collider2D>());
+        foreach (string move in new[] { "Enter", "Exit", "Enter" })
+        {
+            bucket.SendMessage("OnTrigger" + move + "2D", balls[0].GetComponent<Collider2D>());
+        }
         Host.Wait(0.5f);
         Assert.True(balls.All(b => b == null) && button.activeSelf && win.isPlaying);
         Assert.Equal("open", watch.sprite.name);

@@ -26,7 +26,7 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             if (obj is GameObject go) { go.DestroyTree(); }
-            else if (obj is Component c && !c._destroyed) { c._destroyed = true; c.gameObject._components.Remove(c); Host.StopCoroutines(c as MonoBehaviour); }
+            else if (obj is Component c && !c._destroyed) { c.gameObject._components.Remove(c); c._destroyed = true; Host.StopCoroutines(c as MonoBehaviour); }
             else if (!IsNull(obj)) { obj._destroyed = true; }
         }
 
@@ -111,7 +111,12 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject { get; internal set; }
+        private GameObject _gameObject;
+        public GameObject gameObject
+        {
+            get { if (_destroyed) { throw new InvalidOperationException(GetType().Name + " was destroyed and is still used"); } return _gameObject; }
+            internal set { _gameObject = value; }
+        }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }

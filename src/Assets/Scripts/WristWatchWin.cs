@@ -9,7 +9,7 @@ public class WristWatchWin : MonoBehaviour
    private void OnTriggerEnter2D(Collider2D other)
    {
       _currentBallsInBucket++;
-      if (_currentBallsInBucket == 5)
+      if (_currentBallsInBucket == 5 && !_wristWatchClick.watchSolved)
       {
          _wristWatchClick.HandleWinCondition();
       }
