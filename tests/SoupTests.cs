@@ -95,7 +95,10 @@ public class SoupTests : SceneTest
         Host.Wait(0.6f);
         Assert.True(!lid.enabled && !moon.activeSelf);
         Assert.Equal(spot.position, food[0].transform.position);
-        Host.Wait(1.45f);
+        Host.Wait(0.1f);
+        resetSoup.OnPointerClick(P);
+        Assert.True(food[0].gameObject.activeSelf);
+        Host.Wait(1.35f);
         Assert.True(moon.activeSelf && moon.transform.position == spot.position && lid.enabled && rb.transform.position.magnitude < 0.1f);
         Feed(soup, food);
         Assert.True(scrap.activeSelf && win.isPlaying);

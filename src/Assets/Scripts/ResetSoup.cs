@@ -95,7 +95,6 @@ public class ResetSoup : MonoBehaviour, IPointerClickHandler
             obj.SetActive(true);
             yield return new WaitForSeconds(0.15f);
         }
-        _waitingToCooldown = false;
     }
 
 }
