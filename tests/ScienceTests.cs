@@ -23,7 +23,11 @@ public class ScienceTests : SceneTest
         Assert.Equal(spot.position, green.transform.position);
         Host.Wait(0.3f);
         Assert.Equal(spot.position, red.transform.position);
-        Host.Wait(2f);
+        Host.Wait(0.3f);
+        green.transform.position = Vector3.zero;
+        reset.OnPointerClick(P);
+        Assert.Equal(Vector3.zero, green.transform.position);
+        Host.Wait(1.7f);
 
         foreach (GameObject ball in new[] { green, red, yellow, blue })
         {

@@ -74,7 +74,5 @@ public class ResetScience : MonoBehaviour, IPointerClickHandler
             ball.SetActive(true);
             yield return new WaitForSeconds(.25f);
         }
-
-        _waitingToCooldown = false;
     }
 }
