@@ -32,7 +32,11 @@ public class WindowTests : SceneTest
         Assert.Equal(1f, Level(piece));
 
         var fade = Add<Animator>();
-        Add<ApplyButton>("_animator", fade, "_nextWindowToActivate", new[] { plain }, "_objectWindowThingsToDelete", new[] { form }).SendMessage("OnMouseUp");
+        var apply = Add<ApplyButton>("_animator", fade, "_nextWindowToActivate", new[] { plain }, "_objectWindowThingsToDelete", new[] { form });
+        foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseDown", "OnMouseUp" })
+        {
+            apply.SendMessage(message);
+        }
         Assert.Equal(new[] { "fadeOut" }, fade.triggers);
         Host.Wait(1.5f);
         Assert.Equal((true, false), (plain.activeSelf, form.activeSelf));

@@ -29,6 +29,7 @@ public class ApplyButton : MonoBehaviour
     private AudioSource _clickSound;
 
     private bool _clicked;
+    private bool _applied;
 
     public void OnMouseEnter()
     {
@@ -67,6 +68,10 @@ public class ApplyButton : MonoBehaviour
 
     public void OnMouseDown()
     {
+        if (_applied)
+        {
+            return;
+        }
         _clicked = true;
         if (_clickSound)
         {
@@ -76,6 +81,11 @@ public class ApplyButton : MonoBehaviour
 
     public void OnMouseUp()
     {
+        if (_applied)
+        {
+            return;
+        }
+        _applied = true;
         _animator.SetTrigger("fadeOut");
         StartCoroutine(ActivateNextWindowObjects());
     }
