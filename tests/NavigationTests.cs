@@ -24,6 +24,14 @@ public class NavigationTests : SceneTest
         back.OnPointerUp(P);
         Assert.Equal(items.Take(6), Slots.Select(s => s._heldObject));
         Assert.Equal((true, false), (Forward.activeSelf, Back.activeSelf));
+        Host.Wait(0.3f);
+        forward.OnPointerUp(P);
+        Manager.RemoveInventoryObject(items[7]);
+        Assert.False(Forward.activeSelf);
+        Manager.RemoveInventoryObject(items[6]);
+        Host.Wait(0.3f);
+        back.OnPointerUp(P);
+        Assert.False(Forward.activeSelf);
     }
 
     [Fact]

@@ -57,6 +57,11 @@ public class InventoryManager : MonoBehaviour
             }
         }
 
+        if(_currentFirstIndex + 6 >= _currentInventoryObjects.Count)
+        {
+            _forwardInvButton.SetActive(false);
+        }
+
         if(_remainingInv != null) {
             _remainingInv.ItemAdded();
         }
@@ -107,7 +112,7 @@ public class InventoryManager : MonoBehaviour
 
     public void ShiftInventoryBackwards()
     {
-        _forwardInvButton.SetActive(true);
+        _forwardInvButton.SetActive(_currentFirstIndex + 5 < _currentInventoryObjects.Count);
 
         _currentFirstIndex--;
 
