@@ -23,6 +23,7 @@ public class HexTests : SceneTest
 
         Drop(p2, null, b2);
         Assert.Equal(new[] { "LowerStairs" }, stairs.triggers);
+        Assert.True(b1.GetComponent<HexBaseDetector>().CheckIfHoldingCorrectPiece() && b2.GetComponent<HexBaseDetector>().CheckIfHoldingCorrectPiece());
     }
 
     [Fact]
@@ -54,10 +55,12 @@ public class HexTests : SceneTest
     private static HexPuzzlePiece Piece(HexMainController main, Collider2D correct, params Collider2D[] ok)
     {
         GameObject go = new GameObject("piece", typeof(Rigidbody2D), typeof(BoxCollider2D));
-        GameObject child = new GameObject("child");
+        GameObject child = new GameObject("child", typeof(BoxCollider2D));
         child.transform.parent = go.transform;
-        return Host.Add<HexPuzzlePiece>(go, "_rb", go.GetComponent<Rigidbody2D>(), "_collider", go.GetComponent<Collider2D>(), "_controller", main,
+        HexPuzzlePiece piece = Host.Add<HexPuzzlePiece>(go, "_rb", go.GetComponent<Rigidbody2D>(), "_collider", go.GetComponent<Collider2D>(), "_controller", main,
             "_hexChild", Host.Add<HexColliderChild>(child, "_expectedBase", correct.GetComponent<HexBaseDetector>(), "_incorrectButOkBases", System.Array.ConvertAll(ok, c => c.GetComponent<HexBaseDetector>())));
+        Host.Wire(correct.GetComponent<HexBaseDetector>(), "_expectedHexPiece", piece);
+        return piece;
     }
 
     private static void Drop(HexPuzzlePiece piece, Collider2D from, Collider2D to)
@@ -67,8 +70,8 @@ public class HexTests : SceneTest
         Input.mousePosition = Camera.main.WorldToScreenPoint(to ? to.transform.position : new Vector3(0, -4));
         Host.Step();
         GameObject child = piece.transform.GetChild(0).gameObject;
-        if (from) { child.SendMessage("OnTriggerExit2D", from); }
-        if (to) { child.SendMessage("OnTriggerEnter2D", to); }
+        if (from) { child.SendMessage("OnTriggerExit2D", from); from.SendMessage("OnTriggerExit2D", child.GetComponent<Collider2D>()); }
+        if (to) { child.SendMessage("OnTriggerEnter2D", to); to.SendMessage("OnTriggerEnter2D", child.GetComponent<Collider2D>()); }
         piece.OnPointerUp(P);
         Host.Wait(1f);
     }
